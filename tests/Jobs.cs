@@ -31,4 +31,20 @@ public class Jobs {
 		Assert.Equal(30f, MenuManager.DynmcFuel);
 		Assert.Equal(1, AdmobAd.instance.loaded);
 	}
+	[Fact]
+	public void SteeringChoice(){
+		Type("OpenControlsScreen");
+		Assert.True(Active("GameControls") && !Active("mainpanel"));
+		Type("MobileControls false");
+		Assert.True(Active("BtnsInputControls"));
+		Program.Load("Menu");
+		Type("MobileControls true");
+		Assert.False(Active("BtnsInputControls"));
+	}
+	[Fact]
+	public void EscapeLeavesTheControlsScreen(){
+		Type("OpenControlsScreen", "Escape", "wait 0.1");
+		Assert.True(Active("mainpanel"));
+		Assert.False(Active("GameControls") || Active("quitPanel"));
+	}
 }

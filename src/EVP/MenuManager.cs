@@ -99,6 +99,9 @@ public class MenuManager : MonoBehaviour {
 		}	
 		Application.OpenURL (Url);
 	}
+	public void OpenControlsScreen(){
+		MblCntrlScreen = true;
+	}
 	public void MobileControls(bool tilt){
 		VehicleStandardInput.TiltControl = tilt;
 		Application.LoadLevel ("Level");
