@@ -36,6 +36,8 @@ public static class Program {
 			manager = Build<MenuManager>();
 		} else {
 			manager = Build<GameManger>();
+			// The scene hides the quit panel; GameManger.Start does not.
+			((GameManger)manager).quitPanel.SetActive(false);
 			car = new GameObject("car");
 			car.tag = "Player";
 			car.AddComponent<VehicleController>();
