@@ -84,7 +84,7 @@ public class GameManger : MonoBehaviour {
 
 	/// <summary>
 	/// Each stage of the empty-tank sequence is gated by a one-second-or-wider window of adsTiming,
-	/// and runs every frame inside that window.
+	/// and runs every frame inside that window; the advert is loaded and shown once, as 1 and 5 s pass.
 	/// </summary>
 	void FuelFunction(){
 
@@ -105,7 +105,9 @@ public class GameManger : MonoBehaviour {
 			gameStop = true;	
 		}
 		if (adsTiming > 1f && adsTiming < 3f) {
-			AdmobAd.Instance().LoadInterstitialAd(true);
+			if (adsTiming - Time.deltaTime <= 1f) {
+				AdmobAd.Instance().LoadInterstitialAd(true);
+			}
 			FuelEmpty.SetActive (true);
 			FuelEndsText.text = "Fuel Ends!";
 			MainPanel.SetActive (false);
@@ -113,8 +115,7 @@ public class GameManger : MonoBehaviour {
 		if(adsTiming > 3f && adsTiming < 5f){
 			FuelEndsText.text = "Loading Advert";
 		}
-		// ShowInterstitialAd is called on every frame between 5 and 6 seconds.
-		if(adsTiming > 5f && adsTiming < 6f){
+		if(adsTiming > 5f && adsTiming - Time.deltaTime <= 5f){
 			AdmobAd.Instance().ShowInterstitialAd();
 		}	
 		if(adsTiming > 6f && adsTiming < 7f){
