@@ -70,11 +70,11 @@ public class MenuManager : MonoBehaviour {
 	public void LoadLevel(string LevelName){
 		AdmobAd.Instance().ShowInterstitialAd();
 		// The two-second delay gives the interstitial time to appear before the scene changes.
-		StartCoroutine(WaitAndPrint(2f,LevelName));
+		StartCoroutine(WaitAndLoad(2f,LevelName));
 		// Resets steering to buttons for this path; tilt is set only through MobileControls.
 		VehicleStandardInput.TiltControl = false;
 	}
-	IEnumerator WaitAndPrint(float waitForSec, string LevelName) {
+	IEnumerator WaitAndLoad(float waitForSec, string LevelName) {
 		yield return new WaitForSeconds(waitForSec);
 		Application.LoadLevel(LevelName);
 	} 
