@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of ../shared/jobs.md, each through the example's scenes, frames and typed lines.
+// What the player does, each through the example's scenes, frames and typed lines.
 public class Jobs {
 	public Jobs(){
 		AdmobAd.instance = new AdmobAd();
