@@ -9,7 +9,7 @@ namespace EVP
 /// </summary>
 public class GameManger : MonoBehaviour {
 	#region Variables
-	VehicleCameraController CamTarget;
+	VehicleCameraController CamController;
 	GameObject target;
 	public Text SpeedTxt;
 	float GameTiming;
@@ -40,7 +40,7 @@ public class GameManger : MonoBehaviour {
 	#region Main Functions
 	void OnEnable(){
 		target = GameObject.FindWithTag("Player");
-		CamTarget = GameObject.FindWithTag("MainCamera").GetComponent<VehicleCameraController>();
+		CamController = GameObject.FindWithTag("MainCamera").GetComponent<VehicleCameraController>();
 
 
 	}
@@ -204,7 +204,7 @@ public class GameManger : MonoBehaviour {
 		Application.OpenURL (Url);
 	}
 	public void RestCamera(){
-		CamTarget.ChangeCamView ();	
+		CamController.ChangeCamView ();	
 	}
 	public void RaceBrake(int Power){
 		
